@@ -153,7 +153,7 @@ public class GameHandler : MonoBehaviour
         // are.
         OnGraphicsChange(MenuHandler.changeGraphicsLevel);
         changeControl(MenuHandler.Control_bool);
-       
+        StartCoroutine(Information());
         
 
     }

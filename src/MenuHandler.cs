@@ -386,7 +386,7 @@ public class MenuHandler : MonoBehaviour
         // onto button 5.
         if (PlayerPrefs.GetInt("money") >= 5000)
         {
-            _currMoney -= 5000;
+            _currMoney = PlayerPrefs.GetInt("money") - 5000;
             _currMoney_text.text = _currMoney.ToString();
             PlayerPrefs.SetInt("money", _currMoney);
 
