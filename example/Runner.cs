@@ -119,9 +119,11 @@ public class Runner
         {
             // Not a component: a listener class that a service would create, such as
             // UnityAdsRewardedButton.VideoListenerImplementation.
-            target = Activator.CreateInstance(typeof(MenuHandler).Assembly.GetTypes().First(t => t.Name == name[0]));
+            Type type = typeof(MenuHandler).Assembly.GetTypes().FirstOrDefault(t => t.Name == name[0]);
+            target = Activator.CreateInstance(type ?? throw new ArgumentException("no component or class " + name[0]));
         }
-        MethodInfo method = target.GetType().GetMethods().First(m => m.Name == name[1] && m.GetParameters().Length == args.Length);
+        MethodInfo method = target.GetType().GetMethods().FirstOrDefault(m => m.Name == name[1] && m.GetParameters().Length == args.Length)
+            ?? throw new ArgumentException("no public method " + name[1] + " with " + args.Length + " arguments");
         method.Invoke(target, method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
     }
 
@@ -135,13 +137,13 @@ public class Runner
 
     static GameObject Drone()
     {
-        GameHandler game = Components().OfType<GameHandler>().First();
+        GameHandler game = Components().OfType<GameHandler>().FirstOrDefault() ?? throw new InvalidOperationException("no drone in play outside Gameplay");
         return game.Drones[game.Drone_int];
     }
 
     static GameObject Named(string name)
     {
-        return Engine.Objects.First(o => o.name == name);
+        return Engine.Objects.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
     }
 
     static IEnumerable<Component> Components()

@@ -17,6 +17,10 @@ public static class Scenes
         Fill(menu, true, new Dictionary<string, int> { { "Anim", 5 }, { "levelBtnSprite", 2 }, { "level_btn", 32 }, { "lockLevel", 32 },
             { "drones", 4 }, { "selectedDronePos", 4 }, { "droneSelectionBtn", 2 }, { "_graphics_selected_btn", 2 }, { "graphicsBtn", 2 }, { "control_buttons", 2 } });
         menu.NotLock.AddComponent<RectTransform>();
+        foreach (Button level in menu.level_btn)
+        {
+            level.interactable = false;
+        }
         foreach (GameObject drone in menu.drones)
         {
             drone.AddComponent<Animator>();

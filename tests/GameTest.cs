@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -20,7 +22,10 @@ public abstract class GameTest : IDisposable
     {
         Time.timeScale = 1;
         MenuHandler.isLevelPanelActive = false;
+        MenuHandler.changeGraphicsLevel = 0;
+        MenuHandler.Control_bool = true;
         GameHandler.isAds_counterReady = 0;
+        Advertisement.result = ShowResult.Finished;
         Console.SetOut(output);
         runner = new Runner(Path.Combine(Path.GetTempPath(), "spydrone-" + Guid.NewGuid()));
     }
@@ -33,6 +38,19 @@ public abstract class GameTest : IDisposable
         {
             runner.Run(line);
         }
+    }
+
+    protected void OpenMenu()
+    {
+        SceneManager.LoadScene("Menu");
+        Run("wait 0.02");
+    }
+
+    /// <summary>Starts the level from the menu and dismisses its briefing.</summary>
+    protected GameHandler Play(int level)
+    {
+        Run("click MenuHandler.OnLevel " + level, "wait 1.1", "click GameHandler.OnCancel_info");
+        return Find<GameHandler>();
     }
 
     protected static T Find<T>() where T : Component
