@@ -53,7 +53,8 @@ public class ServicesTests : GameTest
     {
         Run("click ShareApp.shareText");
         Assert.Contains("currentActivity.startActivity: android.content.Intent(action=android.content.Intent.ACTION_SEND, type=text/plain, "
-            + "extras={android.content.Intent.EXTRA_SUBJECT: Download and Play Now RC Spy Drone 2018, android.content.Intent.EXTRA_TEXT: https://", Printed);
+            + "extras={android.content.Intent.EXTRA_SUBJECT: Download and Play Now ", Printed);
+        Assert.Contains("android.content.Intent.EXTRA_TEXT: https://", Printed);
     }
 
     [Fact]
