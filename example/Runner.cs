@@ -168,7 +168,8 @@ public class Runner
         Console.WriteLine("volume " + AudioListener.volume + ", pause " + AudioListener.pause + ", timeScale " + Time.timeScale);
         if (Components().OfType<GameHandler>().Any())
         {
-            Console.WriteLine("drone " + Drone().name + " at " + Drone().transform.position);
+            GameObject drone = Drone();
+            Console.WriteLine("drone " + drone.name + " at " + drone.transform.position);
         }
     }
 }
