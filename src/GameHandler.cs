@@ -162,11 +162,11 @@ public class GameHandler : MonoBehaviour
     void Update()
     {
         // Escape is the Android back button. It toggles pause only after the briefing has been
-        // dismissed and while the failed panel is hidden. On the failed panel it goes home
+        // dismissed and until the level completes or fails. On the failed panel it goes home
         // instead.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            if (!PausePanel.activeInHierarchy && islevelStart && !Levelfaildpanel.activeInHierarchy)
+            if (!PausePanel.activeInHierarchy && islevelStart && !Levelfaildpanel.activeInHierarchy && !isDroneStop)
             {
                 print("Pause Button Press");
                 _pause();

@@ -58,8 +58,8 @@ public class MenuHandler : MonoBehaviour
     /// </summary>
     public GameObject[] drones;
     /// <summary>
-    /// _droneCounter is the drone shown in the shop. _droneCount only holds the stored selection
-    /// read at start.
+    /// _droneCounter is the drone shown in the shop, starting at the stored selection. _droneCount
+    /// is not used.
     /// </summary>
     public int _droneCounter;
     public int _droneCount;
@@ -120,7 +120,7 @@ public class MenuHandler : MonoBehaviour
         }
 
         Drone.SetActive(false);
-        _droneCount = PlayerPrefs.GetInt(("drone"));
+        _droneCounter = PlayerPrefs.GetInt(("drone"));
         print("Drone Counter " + _droneCounter);
         // -1 lets the platform pick its default frame rate.
         Application.targetFrameRate = -1;
@@ -250,7 +250,7 @@ public class MenuHandler : MonoBehaviour
             //IAPpanel closing
             if (IAPpanel.activeInHierarchy)
             {
-                IAPpanel.SetActive(false);
+                _extra_to_menu();
             }
         }
 
@@ -402,7 +402,14 @@ public class MenuHandler : MonoBehaviour
             PlayerPrefs.SetInt("LevelUnlock", PlayerPrefs.GetInt("LevelUnlock") + 1);
 
             //Not Lock Position change
-            NotLock.GetComponent<RectTransform>().position = level_btn[PlayerPrefs.GetInt("LevelUnlock") + 1].GetComponent<RectTransform>().position;
+            if (PlayerPrefs.GetInt("LevelUnlock") < 29)
+            {
+                NotLock.GetComponent<RectTransform>().position = level_btn[PlayerPrefs.GetInt("LevelUnlock") + 1].GetComponent<RectTransform>().position;
+            }
+            else
+            {
+                NotLock.SetActive(false);
+            }
 
             //for level lock
             for (int i = 0; i <= PlayerPrefs.GetInt("LevelUnlock"); i++)

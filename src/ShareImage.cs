@@ -30,6 +30,7 @@ public class ShareImage : MonoBehaviour {
         screenImage.Apply();
         promos.SetActive(false);
         byte[] imageBytes = screenImage.EncodeToPNG();
+        Destroy(screenImage);
         // CreateDirectory does nothing if the folder already exists. The same file name is
         // overwritten on every share.
         Directory.CreateDirectory( Application.persistentDataPath + "/Bayonet" );

@@ -94,6 +94,11 @@ namespace UnityEngine
             Console.WriteLine(message);
         }
 
+        /// <summary>Frees a texture. The stand-in's pixels are managed memory, so nothing is left to free.</summary>
+        public static void Destroy(Texture2D texture)
+        {
+        }
+
         public void StartCoroutine(IEnumerator routine)
         {
             Engine.Start(this, routine);

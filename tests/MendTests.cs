@@ -27,5 +27,7 @@ public class MendTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt("money"));
         Assert.Equal("0", Find<MenuHandler>()._currMoney_text.text);
         Assert.Equal(1, PlayerPrefs.GetInt("LevelUnlock"));
+        Run("pref LevelUnlock 28", "pref money 5000", "click MenuHandler.lockButton", "click MenuHandler.IsLockLevel_Purchase");
+        Assert.True(!Find<MenuHandler>().NotLock.activeSelf && !Find<MenuHandler>().unlockLevelPanel.activeSelf);
     }
 }

@@ -54,8 +54,8 @@ public class MenuTests : GameTest
         Assert.True(!menu.LevelSelectionPanel.activeSelf && !menu.QuitPanel.activeSelf);
         Run("click MenuHandler._shop", "wait 0.6", "click MenuHandler._buy", "key Escape", "wait 0.02");
         Assert.True(!menu.Not_enough_money.activeSelf && menu.shopPanel.activeSelf);
-        Run("click MenuHandler._extra", "key Escape", "wait 0.02");
-        Assert.True(!menu.IAPpanel.activeSelf && menu.shopPanel.activeSelf);
+        Run("wait 0.1", "click MenuHandler._extra", "key Escape", "wait 0.02");
+        Assert.True(!menu.IAPpanel.activeSelf && menu.shopPanel.activeSelf && menu.Drone.activeSelf);
         Run("key Escape", "wait 0.8", "click MenuHandler._Setting", "key Escape", "wait 0.02");
         Assert.True(!menu.shopPanel.activeSelf && !menu.SettingPanel.activeSelf && !menu.QuitPanel.activeSelf);
         Run("key Escape", "wait 0.02");
