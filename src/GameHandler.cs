@@ -13,7 +13,7 @@ public class GameHandler : MonoBehaviour
 {
 
     public static bool isAdsReady = false;
-    public static int isAds_counterReady = 0;
+    public static int adsFail_counter = 0;
 
     public static GameHandler _gameHandler;
 
@@ -738,12 +738,12 @@ public class GameHandler : MonoBehaviour
 
         // Counts failures across scenes because the field is static. Since the counter goes back
         // to 0 after it passes 1, an interstitial can show at most on every second failure.
-        isAds_counterReady = isAds_counterReady + 1;
+        adsFail_counter = adsFail_counter + 1;
         if (!PlayerPrefs.HasKey("ADS"))
         {
-            if (isAds_counterReady > 1)
+            if (adsFail_counter > 1)
             {
-                isAds_counterReady = 0;
+                adsFail_counter = 0;
                 if (UnityEngine.Advertisements.Advertisement.IsReady())
                 {
                     UnityEngine.Advertisements.Advertisement.Show();

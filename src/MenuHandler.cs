@@ -111,7 +111,7 @@ public class MenuHandler : MonoBehaviour
     void Start()
     {
         // Reset every time the menu scene starts.
-        GameHandler.isAds_counterReady = 0;
+        GameHandler.adsFail_counter = 0;
         // The banner shows only while no "ADS" key is stored. AdsScript initialises AdMob under
         // the same check.
         if (!PlayerPrefs.HasKey("ADS"))
@@ -809,7 +809,7 @@ public class MenuHandler : MonoBehaviour
         }
         else
         {
-            NEM();
+            notEnoughMoney();
         }
 
     }
@@ -817,7 +817,7 @@ public class MenuHandler : MonoBehaviour
 
     #region Not Have Enough Money
 
-    void NEM()
+    void notEnoughMoney()
     {
         Not_enough_money.SetActive(true);
     }

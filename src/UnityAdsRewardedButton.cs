@@ -12,7 +12,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
     {
     }
 
-    void Buses()
+    void HideLater()
     {
         Invoke("HideNow", 2f);
     }
@@ -25,7 +25,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
         switch (result)
         {
             case ShowResult.Finished:
-                bus12();
+                AddReward();
                 Invoke("HideNow", 2f);
                 break;
             case ShowResult.Skipped:
@@ -39,14 +39,14 @@ public class UnityAdsRewardedButton : MonoBehaviour
     /// Set by VideoListenerImplementation. Update pays the reward on the next frame and clears the
     /// flag, so one completion pays once.
     /// </summary>
-    public static bool here = false;
+    public static bool isVideoCompleted = false;
 
     public void Update()
     {
-        if (here)
+        if (isVideoCompleted)
         {
-            bus12();
-            here = false;
+            AddReward();
+            isVideoCompleted = false;
         }
     }
 
@@ -71,7 +71,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
     {
     }
 
-    public void bus12()
+    public void AddReward()
     {
         // Each reward adds 1000 coins to the stored balance. Example: 4500 becomes 5500.
         int addMoney = PlayerPrefs.GetInt("money") + 1000;
@@ -85,7 +85,7 @@ public class UnityAdsRewardedButton : MonoBehaviour
 
         public void onVideoCompleted()
         {
-            here = true;
+            isVideoCompleted = true;
         }
     }
 }

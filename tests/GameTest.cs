@@ -24,7 +24,7 @@ public abstract class GameTest : IDisposable
         MenuHandler.isLevelPanelActive = false;
         MenuHandler.changeGraphicsLevel = 0;
         MenuHandler.Control_bool = true;
-        GameHandler.isAds_counterReady = 0;
+        GameHandler.adsFail_counter = 0;
         Advertisement.result = ShowResult.Finished;
         Console.SetOut(output);
         runner = new Runner(Path.Combine(Path.GetTempPath(), "spydrone-" + Guid.NewGuid()));
