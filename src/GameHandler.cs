@@ -204,12 +204,12 @@ public class GameHandler : MonoBehaviour
                 _timer_text.text = min.ToString("00") + ":" + sec.ToString("00");
                 if (min == 1 && sec < 30)
                 {
-                    _timer_text.GetComponent<Text>().color = Color.yellow;
+                    _timer_text.color = Color.yellow;
 
                 }
                 if (min == 0 && sec < 30)
                 {
-                    _timer_text.GetComponent<Text>().color = Color.red;
+                    _timer_text.color = Color.red;
                 }
                 // This branch is reached only for timer_count between 0 and 1, because the check
                 // above it requires a positive count. LevelFaild is started here, and istimer

@@ -120,7 +120,7 @@ public class MenuHandler : MonoBehaviour
         }
 
         Drone.SetActive(false);
-        _droneCounter = PlayerPrefs.GetInt(("drone"));
+        _droneCounter = PlayerPrefs.GetInt("drone");
         print("Drone Counter " + _droneCounter);
         // -1 lets the platform pick its default frame rate.
         Application.targetFrameRate = -1;
@@ -635,7 +635,7 @@ public class MenuHandler : MonoBehaviour
 
         // The key "level " has a trailing space. Example value: LevelUnlock 4 after 12.5 s gives "
         // Level 4: time 12.5 Sec".
-        eventData.Add("level ", (" Level " + PlayerPrefs.GetInt("LevelUnlock") + ": time " + Time.realtimeSinceStartup + " Sec").ToString());
+        eventData.Add("level ", " Level " + PlayerPrefs.GetInt("LevelUnlock") + ": time " + Time.realtimeSinceStartup + " Sec");
 
         Analytics.CustomEvent(eventName, eventData);
     }
@@ -648,7 +648,7 @@ public class MenuHandler : MonoBehaviour
         Dictionary<string, object> eventData = new Dictionary<string, object>();
 
         // Example value: "4 time 3.2".
-        eventData.Add("level ", (PlayerPrefs.GetInt("LevelUnlock") + " time " + Time.realtimeSinceStartup).ToString());
+        eventData.Add("level ", PlayerPrefs.GetInt("LevelUnlock") + " time " + Time.realtimeSinceStartup);
 
         Analytics.CustomEvent(eventName, eventData);
     }
@@ -695,7 +695,7 @@ public class MenuHandler : MonoBehaviour
     /// <summary>
     /// The first drone needs no purchase, so it is always shown as owned.
     /// </summary>
-    void drone_one()//done
+    void drone_one()
     {
         LockImage.SetActive(false);
         _buyBtn.SetActive(false);

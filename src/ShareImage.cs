@@ -16,7 +16,6 @@ public class ShareImage : MonoBehaviour {
      
     private IEnumerator takeScreenshotAndSave() {
  
-        string path = string.Empty;
         promos.SetActive(true);
         // ReadPixels must run after the frame has rendered, so the capture waits for end of frame.
         // promos is active during rendering so it appears in the screenshot, and it is hidden
@@ -34,7 +33,7 @@ public class ShareImage : MonoBehaviour {
         // CreateDirectory does nothing if the folder already exists. The same file name is
         // overwritten on every share.
         Directory.CreateDirectory( Application.persistentDataPath + "/Bayonet" );
-        path = Application.persistentDataPath + "/Bayonet/"+"GamePromo.png";
+        string path = Application.persistentDataPath + "/Bayonet/"+"GamePromo.png";
         File.WriteAllBytes(path, imageBytes);
         StartCoroutine(shareScreenshot(path));
     }
