@@ -23,6 +23,20 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
+    public void BriefingOpensAfterOneSecondAndItsCancelStartsTheLevel()
+    {
+        Run("click MenuHandler.OnLevel 1", "wait 0.5");
+        GameHandler game = Find<GameHandler>();
+        Assert.False(game.Information_panel.activeSelf);
+        Run("wait 0.6");
+        Assert.True(game.Information_panel.activeSelf);
+        Assert.True(Time.timeScale < 0.001f);
+        Run("click GameHandler.OnCancel_info");
+        Assert.True(game.DroneControl_Canvas.activeSelf && game.Pause_btn.activeSelf && game.health_bar.activeSelf && game.timer_bar.activeSelf);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
     public void CountdownTurnsYellowThenRedAndFailsAtZero()
     {
         GameHandler game = Play(1);

@@ -75,6 +75,19 @@ public class MenuTests : GameTest
     }
 
     [Fact]
+    public void UnlockDeductsFromTheStoredBalanceThatARewardedVideoRaised()
+    {
+        Run("pref money 4000");
+        OpenMenu();
+        Run("click UnityAdsRewardedButton.AdVidShow", "click MenuHandler.IsLockLevel_Purchase");
+        Assert.Equal(0, PlayerPrefs.GetInt("money"));
+        Assert.Equal("0", Find<MenuHandler>()._currMoney_text.text);
+        Assert.Equal(1, PlayerPrefs.GetInt("LevelUnlock"));
+        Run("pref LevelUnlock 28", "pref money 5000", "click MenuHandler.lockButton", "click MenuHandler.IsLockLevel_Purchase");
+        Assert.True(!Find<MenuHandler>().NotLock.activeSelf && !Find<MenuHandler>().unlockLevelPanel.activeSelf);
+    }
+
+    [Fact]
     public void ShopShowsPricesBuysAndSelectsADrone()
     {
         Run("pref money 25000", "click MenuHandler._shop", "wait 0.6", "click MenuHandler.RightClick", "click MenuHandler.RightClick", "wait 0.02");
